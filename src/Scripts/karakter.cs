@@ -101,6 +101,7 @@ public class karakter : MonoBehaviour
         if(Input.GetKeyUp(KeyCode.D)){
             run.Play("bos");
             ziplama="bos";
+            yurumeHiz=1;
         }
         zipTime += Time.deltaTime;
         if (Input.GetKeyDown(KeyCode.Space) && zipTime>nextZip)
