@@ -43,8 +43,11 @@ public static class Oyun
             return;
         }
         int n = 1;
-        if (s.Length > 0 && int.TryParse(s[0], out n)) s = s.Skip(1).ToArray();
-        else n = 1;
+        if (s.Length > 0 && int.TryParse(s[0], out var sayi))
+        {
+            n = sayi;
+            s = s.Skip(1).ToArray();
+        }
         var tuslar = new KeyCode[s.Length];
         for (int i = 0; i < s.Length; i++)
             if (!Enum.TryParse(s[i], true, out tuslar[i]) || int.TryParse(s[i], out _))

@@ -67,7 +67,7 @@ namespace UnityEngine
         // The physics' part: the scripts on a get OnTriggerEnter2D with the collider that touched it.
         public static void Touch(GameObject a, Collider2D other)
         {
-            foreach (var m in a.components.OfType<MonoBehaviour>().ToList()) Send(m, "OnTriggerEnter2D", other);
+            foreach (var m in a.components.OfType<MonoBehaviour>()) Send(m, "OnTriggerEnter2D", other);
             EndOfFrame();
         }
 
