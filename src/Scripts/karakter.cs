@@ -25,7 +25,7 @@ public class karakter : MonoBehaviour
 
     private float width = 100;
     private string ziplama = "";
-    private float zz = 0f;
+    private float terlikz = 0f;
     public GameObject terlik;
     private GameObject terlik1;
     private float yurumeHiz = 1;
@@ -135,7 +135,7 @@ public class karakter : MonoBehaviour
             myTime = 0.0f;
         }
 
-        if(GameObject.Find("kterlik(Clone)")!=null && !oyunBitti ){zz +=10;try{terlik1.transform.rotation=Quaternion.Euler(0,0,zz);}catch(System.Exception){}}else{}
+        if(GameObject.Find("kterlik(Clone)")!=null && !oyunBitti ){terlikz +=10;try{terlik1.transform.rotation=Quaternion.Euler(0,0,terlikz);}catch(System.Exception){}}else{}
         
         
         
